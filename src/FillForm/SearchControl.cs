@@ -196,6 +196,7 @@ namespace FillForm
             this.MinimumSize = new System.Drawing.Size(630, 70);
             this.Name = "SearchControl";
             this.Size = new System.Drawing.Size(630, 70);
+            this.Load += new System.EventHandler(this.SearchControl_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
@@ -274,7 +275,9 @@ namespace FillForm
 
         private void textBoxSearch_TextChanged(object sender, EventArgs e)
         {
-            // The search buttons are enabled only while the text is not blank.
+            // The search buttons are enabled only while the text is not blank. New text also
+            // drops the Next/Previous state.
+            findFirst = false;
             if (textBoxSearch.Text.Trim().Equals(""))
             {
                 buttonSearch.Enabled = false;
@@ -430,6 +433,7 @@ namespace FillForm
                     }
 
                     rowCount = rowSelect.Length;//количество выбранных элементов
+                    it = 0;
 
                     sortTable = viewForSearch.ToTable();//сортрованная копия таблицы dataTableForSearch
                     sortTable.PrimaryKey = new DataColumn[] { sortTable.Columns["ID"] };
@@ -531,6 +535,7 @@ namespace FillForm
                     }
 
                     rowCount = rowSelect.Length;//количество выбранных элементов
+                    it = 0;
 
                     sortTable = viewForSearch.ToTable();//сортрованная копия таблицы dataTableForSearch
 
