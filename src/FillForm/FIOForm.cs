@@ -227,6 +227,8 @@ namespace FillForm
         public FIOForm()
         {
             InitializeComponent();
+            // Данные читаются до создания окна: тогда у таблицы сразу есть текущая строка (под Mono
+            // её нет, если строки приходят после привязки), и Просмотр работает сразу после запуска.
             dataSetPersons.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Persons.xml"));
 
             searchControl1.DataGridViewForSearch = dataGridView1;
