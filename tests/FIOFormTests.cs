@@ -100,13 +100,27 @@ namespace Tests
         }
 
         [Fact]
-        public void PreviousWithNoEarlierMatchOfNewTextSaysNotFound()
+        public void NoMatchOfNewTextOnTheSearchedSideSaysNotFound()
         {
-            Search("ов", "buttonSearch", "buttonSearchNext", "buttonSearchNext", "buttonSearchNext");
-            Assert.Equal(3, grid.CurrentRow.Index);
+            foreach (var (text, button) in new[] { ("Попов", "buttonSearchPrevious"), ("Сидоров", "buttonSearchNext") })
+            {
+                Search("ов", "buttonSearch", "buttonSearchNext", "buttonSearchNext", "buttonSearchNext");
+                Assert.Equal(3, grid.CurrentRow.Index);
 
-            Assert.Equal(1, CloseMessageBoxes(() => Search("Попов", "buttonSearchPrevious")));
-            Assert.Equal(3, grid.CurrentRow.Index);
+                Assert.Equal(1, CloseMessageBoxes(() => Search(text, button)));
+                Assert.Equal(3, grid.CurrentRow.Index);
+            }
+        }
+
+        [Fact]
+        public void NextFromTheLastMatchSaysTheSearchIsOver()
+        {
+            Search("Петров", "buttonSearch", "buttonSearchNext");
+            Search("Иван", "buttonSearchPrevious");
+            Assert.Equal(8, grid.CurrentRow.Index);
+
+            Assert.Equal(1, CloseMessageBoxes(() => Search("Иван", "buttonSearchNext")));
+            Assert.Equal(8, grid.CurrentRow.Index);
         }
 
         [Fact]

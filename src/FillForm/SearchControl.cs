@@ -478,7 +478,7 @@ namespace FillForm
                         rowCount--;
                     }
 
-                    if (rowCount != 0)
+                    if (it != rowSelect.Length)
                     {
                         if (sortTable.Rows.IndexOf(sortTable.Rows.Find(rowSelect[it][0])) >= dataGridViewForSearch.CurrentRow.Index)
                         {
