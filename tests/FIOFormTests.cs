@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -121,6 +122,18 @@ namespace Tests
 
             Assert.Equal(1, CloseMessageBoxes(() => Search("Иван", "buttonSearchNext")));
             Assert.Equal(8, grid.CurrentRow.Index);
+        }
+
+        [Fact]
+        public void PreviousAfterSortingSearchesTheNewOrder()
+        {
+            search.comboBoxText.SelectedIndex = 3;
+            Search("1985", "buttonSearchNext");
+            Assert.Equal(6, grid.CurrentRow.Index);
+
+            grid.Sort(grid.Columns["FAMILY"], ListSortDirection.Ascending);
+            CloseMessageBoxes(() => Search("1985", "buttonSearchPrevious"));
+            Assert.Equal("Иванченко", grid.CurrentRow.Cells["FAMILY"].Value);
         }
 
         [Fact]

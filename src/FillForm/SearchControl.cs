@@ -244,6 +244,7 @@ namespace FillForm
             // Escape pressed in any control of the bar hides the bar.
             foreach (Control ctrl in groupBox1.Controls)
                 ctrl.KeyDown += new KeyEventHandler(cont_KeyDown);
+            dataGridViewForSearch.Sorted += new EventHandler(dataGridViewForSearch_Sorted);
             this.Hide();
         }
 
@@ -252,6 +253,12 @@ namespace FillForm
             // Keeps the hidden column-name list on the same item. Choosing another column also
             // drops the Next/Previous state.
             comboBoxColName.SelectedIndex = comboBoxText.SelectedIndex;
+            findFirst = false;
+        }
+
+        private void dataGridViewForSearch_Sorted(object sender, EventArgs e)
+        {
+            // Another sort moves the rows, so the matches of the last press no longer fit the grid.
             findFirst = false;
         }
 
