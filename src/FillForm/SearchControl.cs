@@ -321,13 +321,13 @@ namespace FillForm
         private bool setType(String type)
         {
             bool end = false;
-            if (type.ToString().Equals("double"))
+            if (type.Equals("double"))
             {//определяем, является ли записанное в текстбокс значением в соостветствующем типе данных
                 double temp;
                 end = double.TryParse(textBoxSearch.Text.Trim(), out temp);
             }
             else
-                if (type.ToString().Equals("int"))
+                if (type.Equals("int"))
                 {
                     int temp;
                     end = int.TryParse(textBoxSearch.Text.Trim(), out temp);
@@ -348,7 +348,7 @@ namespace FillForm
                 // shows.
                 string sort = viewForSearch.Sort;
                 
-                if (type.ToString().Equals("int") || type.ToString().Equals("double"))
+                if (type.Equals("int") || type.Equals("double"))
                 {
                     rowSelect = tableForSearch.Select(comboBoxColName.SelectedItem + " = '" + textBoxSearch.Text.Trim() + "'", sort);//отбор компонентов по поиску 
                 }
@@ -384,7 +384,7 @@ namespace FillForm
             }
             else
             {
-                if (type.ToString().Equals("double"))
+                if (type.Equals("double"))
                     MessageBox.Show("Значение должно быть числом!");
                 else
                     MessageBox.Show("Значение должно быть целым числом!");
@@ -430,7 +430,7 @@ namespace FillForm
                 {
                     string sort = viewForSearch.Sort;
 
-                    if (type.ToString().Equals("int") || type.ToString().Equals("double"))
+                    if (type.Equals("int") || type.Equals("double"))
                     {
                         rowSelect = tableForSearch.Select(comboBoxColName.SelectedItem + " = '" + textBoxSearch.Text.Trim() + "'", sort);//отбор компонентов по поиску 
                     }
@@ -516,7 +516,7 @@ namespace FillForm
             }
             else
             {
-                if (type.ToString().Equals("double"))
+                if (type.Equals("double"))
                     MessageBox.Show("Значение должно быть числом!");
                 else
                     MessageBox.Show("Значение должно быть целым числом!");
@@ -532,7 +532,7 @@ namespace FillForm
                 {
                     string sort = viewForSearch.Sort;
 
-                    if (type.ToString().Equals("int") || type.ToString().Equals("double"))
+                    if (type.Equals("int") || type.Equals("double"))
                     {
                         rowSelect = tableForSearch.Select(comboBoxColName.SelectedItem + " = '" + textBoxSearch.Text.Trim() + "'", sort);//отбор компонентов по поиску 
                     }
@@ -623,7 +623,7 @@ namespace FillForm
             }
             else
             {
-                if(type.ToString().Equals("double"))
+                if(type.Equals("double"))
                     MessageBox.Show("Значение должно быть числом!");
                 else
                     MessageBox.Show("Значение должно быть целым числом!");
