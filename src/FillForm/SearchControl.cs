@@ -318,31 +318,30 @@ namespace FillForm
         /// Only "double" and "int" are checked by parsing the trimmed text, using the current
         /// culture. Any other type string is accepted as is.
         /// </summary>
-        private bool setType(String type)
+        private bool checkType(String type)
         {
-            bool end = false;
+            bool valid = false;
             if (type.Equals("double"))
             {//определяем, является ли записанное в текстбокс значением в соостветствующем типе данных
                 double temp;
-                end = double.TryParse(textBoxSearch.Text.Trim(), out temp);
+                valid = double.TryParse(textBoxSearch.Text.Trim(), out temp);
             }
             else
                 if (type.Equals("int"))
                 {
                     int temp;
-                    end = int.TryParse(textBoxSearch.Text.Trim(), out temp);
+                    valid = int.TryParse(textBoxSearch.Text.Trim(), out temp);
                 }
                 else
                 {
-                    end = true;
+                    valid = true;
                 }
-            return end;
+            return valid;
         }
 
         private void find(String type)
         {
-            bool end = setType(type);
-            if (end)
+            if (checkType(type))
             {
                 // Select uses the view's sort, so rowSelect comes back in the same order the grid
                 // shows.
@@ -420,8 +419,7 @@ namespace FillForm
 
         private void findNext(String type)
         {
-            bool end = setType(type);
-            if (end)
+            if (checkType(type))
             {
                 // Matches are recomputed on the first step, or when the user has moved the current
                 // row since the last jump. Otherwise the cursor from the previous press is reused.
@@ -525,8 +523,7 @@ namespace FillForm
 
         private void findPrevious(String type)
         {
-            bool end = setType(type);
-            if (end)
+            if (checkType(type))
             {
                 if (!findFirst || saveCurrentCell != dataGridViewForSearch.CurrentRow.Index)
                 {
