@@ -360,7 +360,7 @@ namespace FillForm
 
                 rowCount = rowSelect.Length;//количество выбранных элементов
 
-                sortTable = viewForSearch.ToTable();//сортрованная копия таблицы dataTableForSearch
+                sortTable = viewForSearch.ToTable();//сортрованная копия таблицы tableForSearch
 
                 // Keyed by ID so that Rows.Find can map a matched row to its position in the copy.
                 // The key is read as rowSelect[..][0], so column 0 of tableForSearch must hold the
@@ -440,7 +440,7 @@ namespace FillForm
                     rowCount = rowSelect.Length;//количество выбранных элементов
                     it = 0;
 
-                    sortTable = viewForSearch.ToTable();//сортрованная копия таблицы dataTableForSearch
+                    sortTable = viewForSearch.ToTable();//сортрованная копия таблицы tableForSearch
                     sortTable.PrimaryKey = new DataColumn[] { sortTable.Columns["ID"] };
 
                     if (rowCount != 0)
@@ -541,7 +541,7 @@ namespace FillForm
                     rowCount = rowSelect.Length;//количество выбранных элементов
                     it = 0;
 
-                    sortTable = viewForSearch.ToTable();//сортрованная копия таблицы dataTableForSearch
+                    sortTable = viewForSearch.ToTable();//сортрованная копия таблицы tableForSearch
 
                     sortTable.PrimaryKey = new DataColumn[] { sortTable.Columns["ID"] };
                     if (rowCount != 0)
