@@ -180,12 +180,11 @@ namespace FillForm
         }
 
         /// <summary>
-        /// Zoom is a scale factor: 1 shows the page at 100%, 1.5 at 150% and 5 at 500%. "1" has no
-        /// decimal separator, so it parses to 1 in any culture.
+        /// Zoom is a scale factor: 1 shows the page at 100%, 1.5 at 150% and 5 at 500%.
         /// </summary>
         private void toolStripMenuItem100_Click(object sender, EventArgs e)
         {
-            printPreviewControl1.Zoom = Double.Parse("1");
+            printPreviewControl1.Zoom = 1;
         }
 
         private void toolStripMenuItem150_Click(object sender, EventArgs e)
@@ -195,12 +194,12 @@ namespace FillForm
 
         private void toolStripMenuItem200_Click(object sender, EventArgs e)
         {
-            printPreviewControl1.Zoom = Double.Parse("2");
+            printPreviewControl1.Zoom = 2;
         }
 
         private void toolStripMenuItem500_Click(object sender, EventArgs e)
         {
-            printPreviewControl1.Zoom = Double.Parse("5");
+            printPreviewControl1.Zoom = 5;
         }
 
         void ProsmotrForm_Load(object sender, EventArgs e)
