@@ -167,7 +167,6 @@ namespace FillForm
                 // Lets the user choose a page range in the dialog.
                 this.printDialog1.AllowSomePages = true;
                 this.printDialog1.ShowHelp = true;
-                document = new PrintDocument();
                 document.PrintPage += new PrintPageEventHandler(FIOForm.document_PrintPage);
                 printDialog1.Document = document;
                 DialogResult result = printDialog1.ShowDialog();
