@@ -80,9 +80,9 @@ namespace ValidatorsTest
         /// </summary>
         protected override bool CheckValid(TextBox textBox)
         {
-            if (this.checkNotNull.Equals(true))
-                return (!string.IsNullOrEmpty(textBox.Text.Trim()) && CheckTextLength(textBox.Text)) ? true : false;
-            else return (!string.IsNullOrEmpty(textBox.Text.Trim()) && CheckTextLength(textBox.Text)) || (textBox.Text.Trim().Length == 0) ? true : false;
+            if (this.checkNotNull)
+                return !string.IsNullOrEmpty(textBox.Text.Trim()) && CheckTextLength(textBox.Text);
+            else return (!string.IsNullOrEmpty(textBox.Text.Trim()) && CheckTextLength(textBox.Text)) || (textBox.Text.Trim().Length == 0);
         }
     }
 }
