@@ -177,7 +177,7 @@ namespace ValidatorsTest
         }
 
         /// <summary>
-        /// Отображает изменения, необходимые для того, чтобы показать, что data validate text box invalid
+        /// Отображает изменения, необходимые для того, чтобы показать, что данные в validateTextBox невалидны
         /// </summary>
         private void ShowSelection()
         {
@@ -194,7 +194,7 @@ namespace ValidatorsTest
         }
 
         /// <summary>
-        /// Скрывает изменения, необходимые для того, чтобы показать, что data validate text box invalid
+        /// Скрывает изменения, необходимые для того, чтобы показать, что данные в validateTextBox невалидны
         /// </summary>
         private void HideSelection()
         {
@@ -207,7 +207,7 @@ namespace ValidatorsTest
         #endregion
 
         /// <summary>
-        /// Реализует alg валидиции для TextBoxValidator
+        /// Реализует алгоритм валидиции для TextBoxValidator
         /// </summary>
         /// <returns></returns>
         public override bool IsValid()
@@ -237,7 +237,7 @@ namespace ValidatorsTest
             return true;
         }
         /// <summary>
-        /// Реализует alg валидиации для TextBoxValidator
+        /// Реализует алгоритм валидиации для TextBoxValidator
         /// </summary>
         public override void SelectInvalid()
         {
